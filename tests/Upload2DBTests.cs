@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using Npgsql;
 using ThreeDML.Db;
 using ThreeDML.Upload2DB;
@@ -26,6 +27,15 @@ namespace ThreeDML.Tests
             {
                 Assert.Equal(given[key], edited[key]);
             }
+        }
+
+        [Fact]
+        public void CancelInTheDialogReturnsNull()
+        {
+            ConnectionDialog dialog = new ConnectionDialog();
+            dialog.Shown += (s, e) => ((Button)dialog.CancelButton).PerformClick();
+
+            Assert.Null(dialog.Edit(new DBConnectionString(DBTypes.Oracle, TestDb)));
         }
 
         [Fact]
