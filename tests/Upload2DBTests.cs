@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Npgsql;
 using ThreeDML.Db;
@@ -36,6 +37,18 @@ namespace ThreeDML.Tests
             dialog.Shown += (s, e) => ((Button)dialog.CancelButton).PerformClick();
 
             Assert.Null(dialog.Edit(new DBConnectionString(DBTypes.Oracle, TestDb)));
+        }
+
+        [Fact]
+        public void ServerListOfAClosedOracleEditorEndsWithoutAnError()
+        {
+            DBConnectionStringEditorBase editor = DBConnectionStringEditorBase.GetEditor(DBTypes.Oracle);
+            editor.Dispose();
+
+            // Opening the list runs this on a pool thread, where an exception ends the program;
+            // here it runs on the test's thread, as if the lookup ended after the editor closed.
+            editor.GetType().GetMethod("RetriveServerList", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(editor, new object[] { null });
         }
 
         [Fact]

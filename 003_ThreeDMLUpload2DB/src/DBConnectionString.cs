@@ -9,7 +9,7 @@ using ThreeDML.Db;
 namespace ThreeDML.Upload2DB
 {
     [Serializable]
-    [DebuggerVisualizer("{DBType}-{ConnectionString}")]
+    [DebuggerDisplay("{DBType}-{ConnectionString}")]
     public class DBConnectionString : IEquatable<DBConnectionString>
     {
         public DBConnectionString(DBTypes db, string connectionString)

@@ -85,8 +85,14 @@ ddServerName.Text = value["Data Source"];
             }
             finally
             {
-                //Binding to add the result to the combo box
-                ddServerName.Invoke(new MethodInvoker(FillServerNamesInDropDown));
+                //Binding to add the result to the combo box, unless the editor was closed meanwhile
+                try
+                {
+                    ddServerName.Invoke(new MethodInvoker(FillServerNamesInDropDown));
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
