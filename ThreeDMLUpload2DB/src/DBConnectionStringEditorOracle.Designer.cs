@@ -40,7 +40,7 @@ namespace ThreeDML.Upload2DB
             {
                 txtUsername.Text = value["User Id"];
                 txtPassword.Text = value["Password"];
-ddServerName.Text = value["Data Source"];
+                ddServerName.Text = value["Data Source"];
             }
         }
 

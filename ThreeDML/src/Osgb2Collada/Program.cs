@@ -17,7 +17,7 @@ namespace ThreeDML.Osgb2Collada
                 return;
             }
 
-            string dllPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            string dllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
             // Set before the wrapper is built so the native libraries find them when loaded.
             Environment.SetEnvironmentVariable("SKYLINE_PM_DIR", dllPath, EnvironmentVariableTarget.Process);
